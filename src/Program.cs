@@ -1,0 +1,14 @@
+namespace oodb_gettingstarted
+{
+    using System;
+    using System.Windows.Forms;
+
+    public static class Program
+    {
+        [STAThread]
+        public static void Main()
+        {
+            Application.Run(new frmPerson());
+        }
+    }
+}
