@@ -70,6 +70,7 @@ namespace oodb_gettingstarted
         private void buttonFindPerson_Click(object sender, EventArgs e)
         {        
             IList<Person> foundPeople = m_DataLayer.Get(new Person(this.textBoxFind.Text));
+            this.peopleGrid.ClearSelection();
             foreach (Person currentPerson in foundPeople)
             {
                 foreach (DataGridViewRow currentRow in this.peopleGrid.Rows)
@@ -77,10 +78,6 @@ namespace oodb_gettingstarted
                     if (currentRow.Cells["PersonName"].Value != null && currentRow.Cells["PersonName"].Value.Equals(currentPerson.Name))
                     {
                         currentRow.Selected = currentRow.Cells["PersonName"].Selected = true;
-                    }
-                    else
-                    {
-                        currentRow.Selected = currentRow.Cells["PersonName"].Selected = false;
                     }
                 }
             }

@@ -72,5 +72,18 @@ namespace oodb_gettingstarted.Tests
 
             Assert.Equal(new[] { "Ann 30", "Bob 0" }, Rows(Start(), false));
         }
+
+        [Fact]
+        public void FindPersonSelectsExactlyThePeopleFound()
+        {
+            frmPerson form = Start();
+            Save(form, "Ann", "30");
+            Save(form, "Bob", "");
+            Save(form, "Cid", "41");
+            Find<TextBox>(form, "textBoxFind").Text = "Ann";
+            Find<Button>(form, "buttonFindPerson").PerformClick();
+
+            Assert.Equal(new[] { "Ann 30", "Bob 0" }, Rows(form, true));
+        }
     }
 }
