@@ -36,7 +36,7 @@ namespace oodb_gettingstarted
         {
             IList<Person> people = m_DbConnection.Query<Person>(delegate(Person match)
             {
-                return (match.Name == templatePerson.Name | match.Age == templatePerson.Age);
+                return (match.Name == templatePerson.Name | (templatePerson.Age != 0 & match.Age == templatePerson.Age));
             });
             return people;
         }

@@ -30,8 +30,14 @@ namespace oodb_gettingstarted
 
         private void buttonSave_Click(object sender, EventArgs e)
         {
+            int age = 0;
+            if (ageTextBox.Text.Length > 0 && !Int32.TryParse(ageTextBox.Text, out age))
+            {
+                MessageBox.Show("Age must be a whole number.", this.Text);
+                return;
+            }
             Person person = new Person(nameTextBox.Text);
-            person.Age = (ageTextBox.Text.Length > 0) ? Int32.Parse(ageTextBox.Text) : 0;
+            person.Age = age;
             m_DataLayer.Save(person);
             AddPerson(person);
 

@@ -60,6 +60,15 @@ namespace oodb_gettingstarted.Tests
             Assert.Equal(new[] { "Ann 30", "Bob 0" }, Rows(form, false));
             Assert.Equal("", Find<TextBox>(form, "nameTextBox").Text);
             Assert.Equal("", Find<TextBox>(form, "ageTextBox").Text);
+
+            Timer closeMessage = new Timer { Interval = 200 };
+            closeMessage.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Last().Close();
+            closeMessage.Start();
+            Save(form, "Dan", "abc");
+            closeMessage.Stop();
+
+            Assert.Equal(new[] { "Ann 30", "Bob 0" }, Rows(form, false));
+            Assert.Equal("abc", Find<TextBox>(form, "ageTextBox").Text);
         }
 
         [Fact]
@@ -83,7 +92,7 @@ namespace oodb_gettingstarted.Tests
             Find<TextBox>(form, "textBoxFind").Text = "Ann";
             Find<Button>(form, "buttonFindPerson").PerformClick();
 
-            Assert.Equal(new[] { "Ann 30", "Bob 0" }, Rows(form, true));
+            Assert.Equal(new[] { "Ann 30" }, Rows(form, true));
         }
     }
 }
