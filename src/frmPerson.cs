@@ -51,7 +51,7 @@ namespace oodb_gettingstarted
             this.peopleGrid.Rows[i].Cells["Age"].Value = p.Age;
         }
 
-        private void frmPersons_Load(object sender, EventArgs e)
+        private void frmPerson_Load(object sender, EventArgs e)
         {
             foreach (Person person in m_DataLayer.Get())
             {
@@ -197,7 +197,7 @@ namespace oodb_gettingstarted
             base.Name = "frmPerson";
             this.Text = "Getting Started With Object Databases";
             base.FormClosing += new FormClosingEventHandler(this.frmPerson_FormClosing);
-            base.Load += new EventHandler(this.frmPersons_Load);
+            base.Load += new EventHandler(this.frmPerson_Load);
             ((ISupportInitialize)this.peopleGrid).EndInit();
             this.groupBoxEntry.ResumeLayout(false);
             this.groupBoxEntry.PerformLayout();
